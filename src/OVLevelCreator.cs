@@ -1044,7 +1044,7 @@ public class OVLevelCreator : MonoBehaviour
 	{
 		int backroundNumber = 0;
 	
-		if(levelMapper.currentMainLevelType == OVLevelMapper.LevelType.basic)
+		if(levelMapper.currentMainLevelType == OVLevelMapper.LevelType.simple)
 		{
 			backroundNumber += 0;
 		}else if(levelMapper.currentMainLevelType == OVLevelMapper.LevelType.calm)
@@ -1106,7 +1106,7 @@ public class OVLevelCreator : MonoBehaviour
 
 		int backroundNumber = 0;
 	
-		if(levelMapper.currentMainLevelType == OVLevelMapper.LevelType.basic)
+		if(levelMapper.currentMainLevelType == OVLevelMapper.LevelType.simple)
 		{
 			backroundNumber += 0;
 		}else if(levelMapper.currentMainLevelType == OVLevelMapper.LevelType.calm)
