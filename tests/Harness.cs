@@ -49,3 +49,15 @@ public static class Harness
         return achieved;
     }
 }
+
+/// <summary>Builds a level in a creator scene with clicks: tile ID, then the cells it goes to.</summary>
+public static class Build
+{
+    public static string[] Tiles(params object[] tilesAndCells)
+    {
+        System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string> { "wait 0.1" };
+        foreach (object item in tilesAndCells)
+            commands.Add(item is int tile ? "press LevelCreator changeTile " + tile : "click " + ((string)item).Replace(",", " "));
+        return commands.ToArray();
+    }
+}
