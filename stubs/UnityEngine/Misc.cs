@@ -227,7 +227,9 @@ namespace UnityEngine.UI
 
     public class InputField : MonoBehaviour
     {
-        public string text = "";
+        string value = "";
+        /// <summary>A property as in Unity, so the host can type with `press SaveInput set_text name`.</summary>
+        public string text { get { return value; } set { this.value = value; } }
     }
 
     public class Dropdown : MonoBehaviour
