@@ -70,9 +70,9 @@ public static class Host
     {
         if (type == typeof(string)) return text;
         if (type.IsEnum) return Enum.Parse(type, text, true);
-        if (type == typeof(GameObject)) return GameObject.Find(text);
+        if (type == typeof(GameObject)) return Engine.FindIncludingInactive(text);
         if (typeof(Component).IsAssignableFrom(type))
-            return GameObject.Find(text).GetComponentsInChildren<Component>().First(c => type.IsInstanceOfType(c));
+            return Engine.FindIncludingInactive(text).GetComponentsInChildren<Component>().First(c => type.IsInstanceOfType(c));
         return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
     }
 

@@ -33,6 +33,7 @@ public class OVEditorMenu : MonoBehaviour {
 
     bool isFading = false;
     bool reactivatePlayerOnFadeOut = false;
+    bool creationModeBeforePause;
     
     public enum PlayerType
 	{
@@ -379,7 +380,9 @@ public class OVEditorMenu : MonoBehaviour {
 
     public void setCreationModeOnOff(bool onOff)
     {
-        levelCreator.inCreatorMode = onOff;
+        // Continuing gives back the mode that pausing found, so a test play stays a test play.
+        if (!onOff) creationModeBeforePause = levelCreator.inCreatorMode;
+        levelCreator.inCreatorMode = onOff && creationModeBeforePause;
     }
 
     /// <summary>

@@ -419,11 +419,11 @@ public class OVLevelCreator : MonoBehaviour
         }
         else if (Physics.Raycast(g.transform.position, Vector3.left, 0.5f, layerMask))
         {
-            g.transform.rotation = g.transform.rotation * Quaternion.Euler(0, 0, 90);
+            g.transform.rotation = g.transform.rotation * Quaternion.Euler(0, 0, -90);
         }
         else if (Physics.Raycast(g.transform.position, Vector3.right, 0.5f, layerMask))
         {
-            g.transform.rotation = g.transform.rotation * Quaternion.Euler(0, 0, -90);
+            g.transform.rotation = g.transform.rotation * Quaternion.Euler(0, 0, 90);
         }
 
         g.transform.position = g.transform.position + (g.transform.up) * (-0.5f);
