@@ -120,7 +120,7 @@ public static class Scenes
         GameObject[] selectors = new GameObject[Categories.Length];
         for (int i = 0; i < Categories.Length; i++)
         {
-            mapper.setLevelType(Categories[i]);
+            mapper.currentMainLevelType = (OVLevelMapper.LevelType)i;
             Text selector = Label(Categories[i], mapper.getCurrentmainLevelTypeAsGUIString().ToLower(), mainMenu.gameObject);
             selector.gameObject.AddComponent<Button>().interactable = i == 0;
             Text index = Label("Index", "", selector.gameObject, i > 0, "UnlockLabel");
@@ -131,7 +131,7 @@ public static class Scenes
         Text counter = Counter("Counter", mainMenu.gameObject, MaxAchievements(prefix));
 
         CanvasGroup subLevelMenu = Panel("SubLevelMenu", 0);
-        Text header = Label("Header", "", subLevelMenu.gameObject, false);
+        Text header = Label("Header", "", subLevelMenu.gameObject);
         Button[] levelButtons = new Button[15];
         for (int i = 0; i < 15; i++)
         {
@@ -155,7 +155,7 @@ public static class Scenes
         menu.languageChanger = languageChanger;
 
         GameObject options = Obj("Options");
-        Label("VolumeTitle", "volume", options);
+        Label("VolumeTitle", "volume", options, true, "LocalizeFromEnglish");
         options.AddComponent<AudioSource>().volume = 0.5f;
         options.AddComponent<OVAudioAdjuster>().text = Label("Volume", "", options, false);
     }
