@@ -59,8 +59,7 @@ public static class Host
             MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
             if (m == null) continue;
             object[] args = argument == null ? null : new[] { Argument(m.GetParameters()[0].ParameterType, argument) };
-            object result = m.Invoke(script, args);
-            if (result is System.Collections.IEnumerator routine) script.StartCoroutine(routine);
+            m.Invoke(script, args);
             return;
         }
         throw new ArgumentException(objectName + " has no method " + method);

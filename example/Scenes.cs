@@ -281,7 +281,9 @@ public static class Scenes
         levelCreator.background = background;
         levelCreator.backgroundImages = Blank<Sprite>("Background", 21);
         levelCreator.steamController = steamController;
-        Set(levelCreator, "backgroundMusic", Blank<AudioClip>("Music", 21));
+        AudioClip[] music = Blank<AudioClip>("Music", 21);
+        foreach (AudioClip clip in music) clip.length = 120;
+        Set(levelCreator, "backgroundMusic", music);
         Set(levelCreator, "buildingBackground", buildingBackground);
         Set(levelCreator, "tiles", Tiles(prefix));
         levelCreatorObject.AddComponent<AudioSource>();

@@ -171,7 +171,7 @@ public class OVIngameMenu : MonoBehaviour
     public void nextLevel()
     {
         fadeOutCanvasGroup(wonMenu);
-        levelCreator.loadNextLevel();
+        StartCoroutine(levelCreator.loadNextLevelWithFade());
     }
 
     public void mainMenuScene()

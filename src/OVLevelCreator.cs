@@ -538,6 +538,7 @@ public class OVLevelCreator : MonoBehaviour
 
             loadLevel(levelName);
             startLevel();
+            changeMusicIfNeeded();
 
         }
 

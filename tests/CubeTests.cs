@@ -30,7 +30,7 @@ public class CubeTests
         Assert.Equal(1, PlayerPrefs.GetInt("Level1_Achievements"));
         Assert.True(Harness.SteamAchieved(0));
 
-        Harness.Do("press MenuController nextLevel", "wait 1");
+        Harness.Do("press MenuController nextLevel", "wait 2.5");
         Assert.Equal("2", Harness.Find<Text>("LevelNumber").text);
         Assert.Equal(new Vector3(3, 3, 0), Cube().transform.position);
         Assert.False(Cube().isDead);

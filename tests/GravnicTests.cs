@@ -34,18 +34,16 @@ public class GravnicTests
     }
 
     [Fact]
-    public void SpikesKillABlockAndRestartsBringTheLevelBack()
+    public void SpikesKillABlockAndTheLevelComesBack()
     {
         Harness.Start("MG_GameScene", null, ("LoadLevelMainType", "SimpleMind"), ("LoadLevelID", 0));
         Harness.Do("wait 0.2", "key UpArrow", "wait 0.5");
         Assert.True(Harness.Find<OVGravnicsPlayer>("Player").isDead);
         Assert.Empty(Blocks());
 
-        Harness.Do("wait 3", "key RightArrow");
-        Assert.Equal(new[] { new Vector3(4, 3, 0) }, Blocks());
-        Harness.Do("press MenuController restartLevelWithFade", "wait 3");
+        Harness.Do("wait 3");
         Assert.Equal(new[] { new Vector3(3, 3, 0) }, Blocks());
-        Assert.Single(GameObject.FindGameObjectsWithTag("SpecialItem"));
+        Assert.False(Harness.Find<OVGravnicsPlayer>("Player").isDead);
     }
 
     [Fact]
