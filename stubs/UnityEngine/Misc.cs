@@ -25,7 +25,6 @@ namespace UnityEngine
     {
         public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return Engine.keys.Contains(key); }
-        public static bool GetMouseButtonDown(int button) { return Engine.keys.Contains(KeyCode.Mouse0 + button); }
         public static Vector3 mousePosition { get { return Engine.mouse; } }
     }
 
@@ -61,7 +60,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") { return Values().TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetInt(string key, int value) { Values()[key] = value; }
         public static void SetString(string key, string value) { Values()[key] = value; }
-        public static bool HasKey(string key) { return Values().ContainsKey(key); }
 
         public static void DeleteAll()
         {
@@ -95,14 +93,12 @@ namespace UnityEngine
     {
         public static Action<string> Output = Console.WriteLine;
         public static void Log(object message) { Output(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Output("Warning: " + message); }
         public static void LogError(object message) { Output("Error: " + message); }
     }
 
     public static class Random
     {
         static System.Random generator = new System.Random();
-        public static void InitState(int seed) { generator = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
     }
@@ -140,12 +136,11 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool playOnAwake = true;
-        public bool loop;
         double startedAt = -1;
 
         public bool isPlaying
         {
-            get { return startedAt >= 0 && (loop || clip == null || Engine.time - startedAt < clip.length); }
+            get { return startedAt >= 0 && (clip == null || Engine.time - startedAt < clip.length); }
         }
 
         public void Play() { startedAt = Engine.time; }
@@ -162,7 +157,6 @@ namespace UnityEngine
     {
         public bool isPlaying;
         public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
 
     public class Texture : Object { }
@@ -237,7 +231,6 @@ namespace UnityEngine.UI
         public class OptionData
         {
             public string text;
-            public OptionData() { }
             public OptionData(string text) { this.text = text; }
         }
 

@@ -29,22 +29,17 @@ namespace UnityEngine
 
     public struct ContactPoint
     {
-        public Vector3 point, normal;
+        public Vector3 normal;
     }
 
     public class Collision
     {
         public ContactPoint[] contacts;
-        public Collider collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public float distance;
-        public Transform transform { get { return collider.transform; } }
     }
 
     public static class Physics
@@ -104,7 +99,7 @@ namespace UnityEngine
                 }
                 if (inside || tNear > tFar + Epsilon || tNear > maxDistance + Epsilon || tNear >= best) continue;
                 best = tNear;
-                hitInfo = new RaycastHit { collider = c, distance = tNear, point = ray.origin + ray.direction * tNear };
+                hitInfo = new RaycastHit { collider = c };
             }
             return hitInfo.collider != null;
         }
@@ -154,7 +149,7 @@ namespace UnityEngine
         {
             Vector3 normal = Vector3.zero;
             normal[axis] = self.transform.position[axis] >= other.transform.position[axis] ? 1 : -1;
-            Collision collision = new Collision { collider = other, contacts = new[] { new ContactPoint { normal = normal, point = self.transform.position } } };
+            Collision collision = new Collision { contacts = new[] { new ContactPoint { normal = normal } } };
             foreach (Component c in self.gameObject.components.ToArray())
                 if (c is MonoBehaviour b && b.enabled && b.awoken)
                 {
