@@ -504,7 +504,8 @@ public class OVLevelCreator : MonoBehaviour
             levelName = levelMapper.getCurrentLevelName();
 
             loadLevel(levelName);
-            startLevel();
+            if (playerType != PlayerType.MINDCUBE || levelMapper.currentMainLevelType != OVLevelMapper.LevelType.twisted || levelMapper.subLevelID != 14)
+                startLevel();
 
         }
     }
@@ -537,7 +538,8 @@ public class OVLevelCreator : MonoBehaviour
             levelName = levelMapper.getCurrentLevelName();
 
             loadLevel(levelName);
-            startLevel();
+            if (playerType != PlayerType.MINDCUBE || levelMapper.currentMainLevelType != OVLevelMapper.LevelType.twisted || levelMapper.subLevelID != 14)
+                startLevel();
             changeMusicIfNeeded();
 
         }
@@ -698,6 +700,7 @@ public class OVLevelCreator : MonoBehaviour
             }
         
             ingameMenu.inGameAchievementsLabel.text = "0 OUT OF 3";
+            ingameMenu.inGameAchievementsLabel.gameObject.GetComponent<OVLocalizationHelper>().haveValue = 0;
             ingameMenu.levelNameNameLabel.text = levelMapper.getCurrentmainLevelTypeAsGUIString();
             ingameMenu.levelNameNumberLabel.text = "" + (levelMapper.subLevelID + 1);
 
@@ -769,6 +772,7 @@ public class OVLevelCreator : MonoBehaviour
             }
 
             ingameMenu.inGameAchievementsLabel.text = "0 OUT OF 3";
+            ingameMenu.inGameAchievementsLabel.gameObject.GetComponent<OVLocalizationHelper>().haveValue = 0;
             ingameMenu.levelNameNameLabel.text = levelMapper.getCurrentmainLevelTypeAsGUIString();
             ingameMenu.levelNameNumberLabel.text = "" + (levelMapper.subLevelID + 1);
 

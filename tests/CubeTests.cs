@@ -52,6 +52,7 @@ public class CubeTests
         Assert.False(Cube().isDead);
         Assert.Equal(new Vector3(3, 3, 0), Cube().transform.position);
         Assert.Single(GameObject.FindGameObjectsWithTag("SpecialItem"));
+        Assert.Equal("0 OUT OF 3", Harness.Find<Text>("InGameAchievements").text);
     }
 
     [Fact]

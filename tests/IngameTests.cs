@@ -59,13 +59,13 @@ public class IngameTests
     [Fact]
     public void NextLevelTakesTheNextSlotAndTheLastSlotHidesTheButton()
     {
-        Level("MR", "CalmMind", 13);
+        Level("MC", "TwistedMind", 13);
         GameObject next = Harness.Find<OVIngameMenu>("MenuController").nextLevelButton.gameObject;
         Assert.True(next.activeSelf);
         Harness.Do("press MenuController nextLevel", "wait 0.5");
         Assert.Equal(-0.5f, Harness.Find<Grayscale>("Camera").rampOffset, 1);
         Harness.Do("wait 2");
-        Assert.True(GameObject.Find("MRLevel39"));
+        Assert.Equal(new Vector3(12, 3, -1), GameObject.Find("Player").transform.position);
         Assert.Equal("15", Harness.Find<Text>("LevelNumber").text);
         Assert.False(next.activeSelf);
     }
