@@ -325,6 +325,7 @@ public static class Scenes
         tiles[13].AddComponent<Rigidbody>();
         for (int i = 14; i <= 16; i++) tiles[i].AddComponent<OVRefletor>();
         tiles[17].AddComponent<OVAxe>();
+        tiles[17].AddComponent<Rigidbody>().isKinematic = true;
         tiles[18].AddComponent<OVEnemyGiant>();
         tiles[18].AddComponent<Animator>();
         tiles[19].AddComponent<OVActivatorButton>();

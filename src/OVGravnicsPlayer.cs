@@ -32,7 +32,7 @@ public class OVGravnicsPlayer : MonoBehaviour {
 	}
 
 	void Update(){
-		if(!canMove || isDead || isSliding){
+		if(!canMove || isDead || isSliding || levelCreator.inCreatorMode){
 			return;
 		}
 
@@ -81,6 +81,8 @@ public class OVGravnicsPlayer : MonoBehaviour {
 		moving.Sort((a, b) => distanceAlong(b.transform.position, direction).CompareTo(distanceAlong(a.transform.position, direction)));
 
 		while(moving.Count > 0 && !isDead){
+			//blocks of a level that was reloaded meanwhile are gone
+			moving.RemoveAll(block => block == null);
 			foreach(GameObject block in moving.ToArray()){
 				if(!step(block, direction)){
 					moving.Remove(block);

@@ -38,7 +38,7 @@ public class OVPlayerController : MonoBehaviour {
 	}
 
 	void Update(){
-		if(isDead || isRotating){
+		if(isDead || isRotating || levelCreator.inCreatorMode){
 			return;
 		}
 
@@ -90,8 +90,18 @@ public class OVPlayerController : MonoBehaviour {
 		transform.position = target;
 		isRotating = false;
 
-		if(enteredTile != null){
+		if(enteredTile != null && !isDead){
 			enter(enteredTile);
+		}
+	}
+
+	/// <summary>
+	/// Moving spike balls, saws and axes report here when they come to overlap the cube.
+	/// </summary>
+	void OnCollisionEnter(Collision other){
+		string tag = other.gameObject.tag;
+		if(!isDead && (tag == "Spikes" || tag == "SpikeBall" || tag == "MovingSaw")){
+			playerDie();
 		}
 	}
 
@@ -149,7 +159,11 @@ public class OVPlayerController : MonoBehaviour {
 		// Waits half a second before the level is reset.
 		yield return new WaitForSeconds(0.5f);
 
-		levelCreator.resetLevel();
+		if(usedForSteamWorkShop){
+			ingameMenu.restartSteamWorkShopLevel();
+		}else{
+			levelCreator.resetLevel();
+		}
 	}
 
 	public void resetAchievements(){

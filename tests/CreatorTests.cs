@@ -72,6 +72,9 @@ public class CreatorTests
     {
         Harness.Start("MC_LevelCreator", Harness.ScratchAssets());
         Harness.Do(Build.Tiles(5, "3,3", 7, "4,3"));
+        Vector3 idle = GameObject.Find("Player").transform.position;
+        Harness.Do("key RightArrow", "wait 0.5");
+        Assert.Equal(idle, GameObject.Find("Player").transform.position);
         Harness.Do("press LevelCreator testLevel", "wait 0.1", "key RightArrow", "wait 0.5");
         Assert.False(GameObject.Find("Background"));
         Assert.Equal(new Vector3(4, 3, 0), GameObject.Find("Player").transform.position);
@@ -86,6 +89,12 @@ public class CreatorTests
         Assert.False(GameObject.Find("Player"));
         Assert.Single(GameObject.FindGameObjectsWithTag("SpecialItem"));
         Assert.True(Harness.Find<OVLevelCreator>("LevelCreator").inCreatorMode);
+
+        Harness.Do(Build.Tiles(17, "5,0"));
+        Harness.Do("press LevelCreator testLevel", "wait 0.1", "key RightArrow", "wait 0.3", "key RightArrow", "wait 2.5");
+        Assert.True(Harness.Find<OVPlayerController>("Player").isDead);
+        Harness.Do("wait 2.5");
+        Assert.Equal(new Vector3(3, 3, 0), GameObject.Find("Player").transform.position);
     }
 
     [Theory]

@@ -82,12 +82,16 @@ public class CubeTests
     {
         string assets = Harness.ScratchAssets();
         Harness.Start("MC_LevelCreator", assets);
-        Harness.Do(Build.Tiles(0, "2,3", "6,3", 5, "3,3", 6, "5,3", 10, "8,8"));
+        Harness.Do(Build.Tiles(0, "2,3", "6,3", 5, "3,3", 6, "5,3", 10, "8,8", 3, "3,5"));
         Harness.Do("press LevelCreator saveLevel Mine");
         string path = Path.Combine(assets, "StreamingAssets", "Mine");
 
         Harness.Start("MC_Workshop", assets);
         Harness.Do("wait 0.1", "press MenuController startSteamworkshopLevel " + path, "wait 1.5");
+        Roll("UpArrow", 2);
+        Harness.Do("wait 1");
+        Assert.Equal(new Vector3(3, 3, 0), Cube().transform.position);
+        Assert.False(Cube().isDead);
         Rigidbody spikeBall = GameObject.FindGameObjectsWithTag("SpikeBall")[0].GetComponent<Rigidbody>();
         spikeBall.velocity = new Vector3(0, -1, 0);
 

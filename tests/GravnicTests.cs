@@ -51,6 +51,8 @@ public class GravnicTests
     {
         Harness.Start("MG_LevelCreator", Harness.ScratchAssets());
         Harness.Do(Build.Tiles(0, "8,3", 5, "3,3"));
+        Harness.Do("key Escape", "wait 1.5", "key Escape", "wait 1.5", "key RightArrow", "wait 1");
+        Assert.Equal(new[] { new Vector3(3, 3, 0) }, Blocks());
         Harness.Do("press LevelCreator testLevel", "wait 0.1", "key Escape", "wait 1.5", "key RightArrow", "wait 1");
         Assert.Equal(new[] { new Vector3(3, 3, 0) }, Blocks());
         Harness.Do("key Escape", "wait 1.5", "key RightArrow", "wait 1");

@@ -54,6 +54,8 @@ public class IngameTests
         Assert.Equal(new Vector3(3, 3, 0), Mover("MG"));
         Harness.Do("wait 1.1");
         Assert.Equal(0f, Harness.Find<CanvasGroup>("WonMenu").alpha);
+        Harness.Do("key RightArrow", "wait 0.05", "press MenuController restartLevel", "wait 0.5", "key RightArrow", "wait 1");
+        Assert.Equal(new Vector3(6, 3, 0), Mover("MG"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for Unity's physics: axis-aligned box colliders at the transform's position, raycasts, and a per-frame
-// rigidbody move that sends OnCollisionEnter / OnTriggerEnter when two boxes start to overlap. No gravity.
+// rigidbody move that sends OnCollisionEnter / OnTriggerEnter when a box with a rigidbody, kinematic ones included
+// (Unity's "all contact pairs" mode), starts to overlap another. No gravity.
 using System;
 using System.Collections.Generic;
 
@@ -34,6 +35,7 @@ namespace UnityEngine
 
     public class Collision
     {
+        public GameObject gameObject;
         public ContactPoint[] contacts;
     }
 
@@ -109,7 +111,7 @@ namespace UnityEngine
             return Math.Min(a.Max[axis], b.Max[axis]) - Math.Max(a.Min[axis], b.Min[axis]);
         }
 
-        /// <summary>Moves each non-kinematic rigidbody by its velocity and reports new overlaps.</summary>
+        /// <summary>Moves each non-kinematic rigidbody by its velocity and reports the new overlaps of every rigidbody.</summary>
         internal static void Simulate()
         {
             List<Collider> colliders = Colliders();
@@ -122,8 +124,7 @@ namespace UnityEngine
             }
             foreach (Collider a in colliders)
             {
-                Rigidbody body = a.GetComponent<Rigidbody>();
-                if (body == null || body.isKinematic) continue;
+                if (a.GetComponent<Rigidbody>() == null) continue;
                 foreach (Collider b in colliders)
                 {
                     if (b.gameObject == a.gameObject) continue;
@@ -149,7 +150,7 @@ namespace UnityEngine
         {
             Vector3 normal = Vector3.zero;
             normal[axis] = self.transform.position[axis] >= other.transform.position[axis] ? 1 : -1;
-            Collision collision = new Collision { contacts = new[] { new ContactPoint { normal = normal } } };
+            Collision collision = new Collision { gameObject = other.gameObject, contacts = new[] { new ContactPoint { normal = normal } } };
             foreach (Component c in self.gameObject.components.ToArray())
                 if (c is MonoBehaviour b && b.enabled && b.awoken)
                 {
