@@ -59,7 +59,8 @@ public static class Host
             MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
             if (m == null) continue;
             object[] args = argument == null ? null : new[] { Argument(m.GetParameters()[0].ParameterType, argument) };
-            m.Invoke(script, args);
+            try { m.Invoke(script, args); }
+            catch (TargetInvocationException e) { Debug.LogError(e.InnerException.Message); }
             return;
         }
         throw new ArgumentException(objectName + " has no method " + method);

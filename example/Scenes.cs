@@ -155,7 +155,7 @@ public static class Scenes
         menu.languageChanger = languageChanger;
 
         GameObject options = Obj("Options");
-        Label("VolumeTitle", "volume", options, true, "LocalizeFromEnglish");
+        Label("VolumeTitle", "volume", options);
         options.AddComponent<AudioSource>().volume = 0.5f;
         options.AddComponent<OVAudioAdjuster>().text = Label("Volume", "", options, false);
     }
@@ -174,7 +174,7 @@ public static class Scenes
         CanvasGroup blendOver = Panel("BlendOver", 0);
         CanvasGroup workshopBlendOver = Panel("WorkshopBlendOver", workshop ? 1 : 0);
         GameObject hud = Obj("HUD");
-        Text levelNameLabel = Label("LevelName", "", hud);
+        Text levelNameLabel = Label("LevelName", "", hud, true, "LocalizeFromEnglish");
         Text levelNumberLabel = Label("LevelNumber", "", hud, false);
         Text inGameAchievements = Counter("InGameAchievements", hud, 3);
 
@@ -228,7 +228,8 @@ public static class Scenes
         SpriteRenderer background = Obj("BackgroundImage", null, 7, 5, 2).AddComponent<SpriteRenderer>();
         OVSteamController steamController = Obj("SteamController").AddComponent<OVSteamController>();
 
-        GameObject player = Obj("Player");
+        // Off the creator's building grid, as in a Unity creator scene; startLevel moves it onto the spawn point.
+        GameObject player = Obj("Player", null, -2, -2);
         player.layer = 8;
         GameObject levelCreatorObject = Obj("LevelCreator");
         OVLevelCreator levelCreator = levelCreatorObject.AddComponent<OVLevelCreator>();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LapinerTools.Steam.UI;
@@ -95,6 +96,18 @@ public class CreatorTests
         Assert.True(Harness.Find<OVPlayerController>("Player").isDead);
         Harness.Do("wait 2.5");
         Assert.Equal(new Vector3(3, 3, 0), GameObject.Find("Player").transform.position);
+    }
+
+    [Fact]
+    public void ScriptErrorIsPrintedAndTheNextCommandRuns()
+    {
+        Harness.Start("MR_LevelCreator", Harness.ScratchAssets());
+        List<string> log = new List<string>();
+        UnityEngine.Debug.Output = log.Add;
+        Harness.Do("press EditorMenu distrubution_loadLevel");
+        Harness.Do(Build.Tiles(0, "3,3"));
+        Assert.Contains(log, l => l.StartsWith("Error: "));
+        Assert.Single(GameObject.FindGameObjectsWithTag("Ground"));
     }
 
     [Theory]

@@ -109,12 +109,17 @@ public class MainMenuTests
         Harness.Find<OVLanguageChanger>("Localizer").language = OVLanguageChanger.Language.French;
         Harness.Do("wait 0.1");
         Assert.Equal("DÉMARRER JEU", Harness.Find<Text>("StartGameLabel").text);
+        Assert.Equal("LE VOLUME", Harness.Find<Text>("VolumeTitle").text);
         Assert.Equal("French", PlayerPrefs.GetString("Language"));
 
         Host.Start("MC_LevelCreator");
         Harness.Do("wait 0.1");
         Assert.Equal("CONTINUER", Harness.Find<Text>("continueLabel").text);
         Assert.Equal("SOL", Harness.Find<Dropdown>("TileDropdown").options[0].text);
+        PlayerPrefs.SetString("LoadLevelMainType", "SimpleMind");
+        Host.Start("MC_GameScene");
+        Harness.Do("wait 0.2");
+        Assert.Equal("L'ESPRIT SIMPLE", Harness.Find<Text>("LevelName").text);
 
         List<string> log = new List<string>();
         PlayerPrefs.SetString("Language", "Klingon");
