@@ -57,9 +57,9 @@ public class OVEditorMenu : MonoBehaviour {
 
     void Update()
     {
-        // GetKey stays true for every frame the key is held, so isFading is what stops the menu
+        // GetKeyDown is true only in the frame the key goes down, and isFading stops the menu
         // toggling again while a fade (about one second) is running.
-        if (Input.GetKey(KeyCode.Escape) && !isFading)
+        if (Input.GetKeyDown(KeyCode.Escape) && !isFading)
         {
             if (playerType
                 == PlayerType.MINDCUBE)
@@ -116,7 +116,8 @@ public class OVEditorMenu : MonoBehaviour {
     }
 
     /// <summary>
-    /// Lists every file one folder below Workshops, skipping .meta, .png and .xml names. Both
+    /// Lists every file one folder below Workshops whose folder is named DistributionMC plus the
+    /// file's name, skipping .meta, .png and .xml names. Both
     /// dropdowns get the same list. Directory.GetDirectories throws if the Workshops folder does
     /// not exist, so it must exist before Awake.
     /// </summary>
@@ -141,10 +142,11 @@ public class OVEditorMenu : MonoBehaviour {
                            file.Substring(file.Length - 5) != ".meta"
                         && file.Substring(file.Length - 4) != ".png"
                         && file.Substring(file.Length - 4) != ".xml"
+                        && Path.GetFileName(dir) == "DistributionMC" + Path.GetFileName(file)
                     ) {
                         // The folder prefix and separator are cut off, so
                         // ".../Workshops/DistributionMCfoo/foo" is listed as "foo". Save and load
-                        // rebuild the path from this name.
+                        // rebuild the path from this name, so only files named like that are listed.
                         newData = new Dropdown.OptionData(file.Substring(dir.Length + 1));
                         options.Add(newData);
                     }

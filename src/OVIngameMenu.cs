@@ -71,7 +71,7 @@ public class OVIngameMenu : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (canUseEscape && Input.GetKey(KeyCode.Escape) && !isFading)
+        if (canUseEscape && Input.GetKeyDown(KeyCode.Escape) && !isFading)
         {
             if (gameType
                 == GameType.MindCubes)

@@ -1208,7 +1208,7 @@ public class OVLanguageChanger : MonoBehaviour {
 		text72[11]="Sorteren op trending";
 		text73[11]="Sorteren op geïnstalleerd";
 		text74[11]="Sorteren op eigendom";
-
+		text75[11]="Sorteren op abonnementen";
 		text76[11]="reflector";
 		text77[11]="Breaking reflector";
 		text78[11]="Frozen reflector";
@@ -1302,6 +1302,7 @@ public class OVLanguageChanger : MonoBehaviour {
 		text72[12]="排序趋势";
 		text73[12]="排序方式安装";
 		text74[12]="排序方式拥有";
+		text75[12]="排序方式订阅";
 		text76[12]="反光";
 		text77[12]="打破反射器";
 		text78[12]="冰冻反射器";
@@ -1395,6 +1396,7 @@ public class OVLanguageChanger : MonoBehaviour {
 		text72[13]="トレンドで並べ替え";
 		text73[13]="並べ替えインストール";
 		text74[13]="並べ替え所有";
+		text75[13]="並べ替え購読";
 		text76[13]="反射鏡";
 		text77[13]="ブレイキングリフレクター";
 		text78[13]="冷凍リフレクター";
@@ -1489,6 +1491,7 @@ public class OVLanguageChanger : MonoBehaviour {
 		text72[14]="정렬 추세로";
 		text73[14]="정렬 설치";
 		text74[14]="정렬 소유";
+		text75[14]="정렬 구독";
 		text76[14]="반사기";
 		text77[14]="실연 반사판";
 		text78[14]="냉동 반사판";
@@ -1838,6 +1841,7 @@ public class OVLanguageChanger : MonoBehaviour {
 				}
 			}
 		}
+		g.GetComponent<Dropdown> ().RefreshShownValue ();
 	}
 
 }

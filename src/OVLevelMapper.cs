@@ -449,7 +449,7 @@ public class OVLevelMapper {
 	public void setLevelType(LevelType levelTpe)
 	{
 		currentMainLevelType = levelTpe;
-		PlayerPrefs.SetString( PlayerPrefs.GetString("LoadLevelMainType") , getCurrentmainLevelTypeAsString() );
+		PlayerPrefs.SetString( "LoadLevelMainType" , getCurrentmainLevelTypeAsString() );
 	}
 
 	/// <summary>
@@ -476,7 +476,7 @@ public class OVLevelMapper {
 		else if( mainLevelName == "AggressiveMind"	)	currentMainLevelType = LevelType.aggressive;
 		else if( mainLevelName == "TwistedMind" 	)	currentMainLevelType = LevelType.twisted;
 
-		PlayerPrefs.SetString( PlayerPrefs.GetString("LoadLevelMainType") , getCurrentmainLevelTypeAsString() );
+		PlayerPrefs.SetString( "LoadLevelMainType" , getCurrentmainLevelTypeAsString() );
 	}
 
 	/// <summary>
@@ -632,23 +632,34 @@ public class OVLevelMapper {
 
 	public int getAchievementsForSubLevel( int levelNumber )
 	{
-		Debug.Log("Loading PlayerPref: "+ getCurrentLevelName( levelNumber ) +"_Achievements");
+		Debug.Log("Loading PlayerPref: "+ getAchievementsKey( levelNumber ));
 		// Keyed by level name plus "_Achievements", e.g. "Level7_Achievements". A level never
 		// saved reads 0.
-		return PlayerPrefs.GetInt( getCurrentLevelName(levelNumber) +"_Achievements");
+		return PlayerPrefs.GetInt( getAchievementsKey(levelNumber) );
+	}
+
+	/// <summary>
+	/// The MindGravnic aggressive group replays levels of the other groups, so its counts get keys
+	/// of their own, e.g. "MGLevel17_AggressiveMind_Achievements".
+	/// </summary>
+	private string getAchievementsKey( int levelNumber )
+	{
+		if( gameName == GameName.MindGravnic && currentMainLevelType == LevelType.aggressive )
+			return getCurrentLevelName(levelNumber) +"_"+ getCurrentmainLevelTypeAsString() +"_Achievements";
+		return getCurrentLevelName(levelNumber) +"_Achievements";
 	}
 
 	public void saveAchievementsForSubLevel( int amount )
 	{
 		// Only a higher amount is stored, so a weaker replay never lowers the saved count or the
 		// total.
-		int oldAchievements = PlayerPrefs.GetInt( getCurrentLevelName() +"_Achievements");
+		int oldAchievements = PlayerPrefs.GetInt( getAchievementsKey(subLevelID) );
 		if( oldAchievements < amount )
 		{
 			// Adds only the difference to the running total: total 10, stored 1, new 3 gives 12.
 			PlayerPrefs.SetInt("TotalAchievements", PlayerPrefs.GetInt("TotalAchievements") - 
-			                          PlayerPrefs.GetInt( getCurrentLevelName() +"_Achievements") + amount );
-			PlayerPrefs.SetInt( getCurrentLevelName() +"_Achievements" , amount );
+			                          PlayerPrefs.GetInt( getAchievementsKey(subLevelID) ) + amount );
+			PlayerPrefs.SetInt( getAchievementsKey(subLevelID) , amount );
 			// Saved before the controller check, so local progress persists even when no
 			// controller has been set.
 			PlayerPrefs.Save();

@@ -35,6 +35,9 @@ public class OVMenuController : MonoBehaviour {
         } else if (gameType == GameType.MindGravnic) {
             
             levelMapper.initLevelMapper(OVLevelMapper.GameName.MindGravnic);
+        } else if (gameType == GameType.MindBounce) {
+            
+            levelMapper.initLevelMapper(OVLevelMapper.GameName.MindBounce);
         } 
 
 		unlockContent ();

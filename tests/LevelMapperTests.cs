@@ -3,6 +3,15 @@ using Xunit;
 
 public class LevelMapperTests
 {
+    static OVLevelMapper SteamMapper(OVLevelMapper.GameName game)
+    {
+        Harness.Start("MC_MainMenu");
+        OVLevelMapper mapper = new OVLevelMapper();
+        mapper.initLevelMapper(game);
+        mapper.SetSteamController(new GameObject("Steam").AddComponent<OVSteamController>());
+        return mapper;
+    }
+
     [Fact]
     public void LevelNameFollowsGameGroupAndSlot()
     {
@@ -25,11 +34,9 @@ public class LevelMapperTests
     [Fact]
     public void AchievementsAreSavedOnlyWhenHigherAndUnlockedOnSteam()
     {
-        Harness.Start("MC_MainMenu");
-        OVLevelMapper mapper = new OVLevelMapper();
-        mapper.initLevelMapper(OVLevelMapper.GameName.MindCubes);
-        mapper.SetSteamController(new GameObject("Steam").AddComponent<OVSteamController>());
-        mapper.setLevelType("BrightMind");
+        OVLevelMapper mapper = SteamMapper(OVLevelMapper.GameName.MindCubes);
+        mapper.setLevelType(OVLevelMapper.LevelType.bright);
+        Assert.Equal("BrightMind", PlayerPrefs.GetString("LoadLevelMainType"));
         mapper.setSubLevelID(4);
         PlayerPrefs.SetInt("TotalAchievements", 10);
 
@@ -42,5 +49,22 @@ public class LevelMapperTests
         Assert.Equal(102, mapper.getSteamAchievementNumber());
         Assert.True(Harness.SteamAchieved(102) && Harness.SteamAchieved(103) && Harness.SteamAchieved(104));
         Assert.False(Harness.SteamAchieved(101) || Harness.SteamAchieved(105));
+    }
+
+    [Fact]
+    public void GravnicAggressiveLevelsKeepTheirOwnAchievements()
+    {
+        OVLevelMapper mapper = SteamMapper(OVLevelMapper.GameName.MindGravnic);
+        mapper.setLevelType("SimpleMind");
+        mapper.setSubLevelID(14);
+        mapper.saveAchievementsForSubLevel(1);
+
+        mapper.setLevelType("AggressiveMind");
+        mapper.setSubLevelID(0);
+        Assert.Equal("MGLevel17", mapper.getCurrentLevelName());
+        Assert.Equal(0, mapper.getAchievementsForSubLevel(0));
+        mapper.saveAchievementsForSubLevel(1);
+        Assert.True(Harness.SteamAchieved(225));
+        Assert.Equal(2, PlayerPrefs.GetInt("TotalAchievements"));
     }
 }

@@ -69,7 +69,9 @@ public class MainMenuTests
         Assert.Equal("MR_LevelCreator", Engine.CurrentScene);
 
         Host.Start("MR_MainMenu");
-        Harness.Do("press MenuController setUpMainLevel CalmMind", "press MenuController startLevel 4", "wait 0.1");
+        Harness.Do("press MenuController setUpMainLevel CalmMind");
+        Assert.Equal("CalmMind", PlayerPrefs.GetString("LoadLevelMainType"));
+        Harness.Do("press MenuController startLevel 4", "wait 0.1");
         Assert.Equal((4, "CalmMind"), (PlayerPrefs.GetInt("LoadLevelID"), PlayerPrefs.GetString("LoadLevelMainType")));
         Assert.Equal("MR_GameScene", Engine.CurrentScene);
         Assert.True(GameObject.Find("MRLevel20"));
@@ -116,6 +118,7 @@ public class MainMenuTests
         Harness.Do("wait 0.1");
         Assert.Equal("CONTINUER", Harness.Find<Text>("continueLabel").text);
         Assert.Equal("SOL", Harness.Find<Dropdown>("TileDropdown").options[0].text);
+        Assert.Equal("SOL", Harness.Find<Dropdown>("TileDropdown").captionText.text);
         PlayerPrefs.SetString("LoadLevelMainType", "SimpleMind");
         Host.Start("MC_GameScene");
         Harness.Do("wait 0.2");
