@@ -152,6 +152,7 @@ public class OVBallPlayer : MonoBehaviour {
 			}
 			if(allOpened){
 				win();
+				yield break;
 			}
 
 
@@ -244,7 +245,7 @@ public class OVBallPlayer : MonoBehaviour {
 
 			foreach(OVBall ball in balls)
 			{
-				gameObject.SetActive(false);
+				ball.gameObject.SetActive(false);
 			}
 
 			//Reset Level
@@ -272,7 +273,8 @@ public class OVBallPlayer : MonoBehaviour {
 
 	/// <summary>
 	/// index must be within soundEffects. When the main source is busy, a new child AudioSource at
-	/// the same volume plays the clip, so the running sound is not cut off.
+	/// the same volume plays the clip, so the running sound is not cut off; it is destroyed once the
+	/// clip has played.
 	/// </summary>
 	public void playSoundEffect(int index){
 
@@ -288,6 +290,7 @@ public class OVBallPlayer : MonoBehaviour {
 
 			audio.GetComponent<AudioSource>().clip = soundEffects[index];
 			audio.GetComponent<AudioSource>().Play();	
+			Destroy(audio, soundEffects[index].length);
 		}else{
 			GetComponent<AudioSource>().Stop();
 			GetComponent<AudioSource>().clip = soundEffects[index];

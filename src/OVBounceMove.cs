@@ -19,16 +19,17 @@ public class OVBounceMove : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each call multiplies direction by speed again. For example, (1,0,0) at speed 2 becomes a
-	/// velocity of (2,0,0), and the next call gives (4,0,0).
+	/// Stops the object, or moves it along direction at speed. For example, (1,0,0) at speed 2
+	/// becomes a velocity of (2,0,0), and stays so on the next call.
 	/// </summary>
 	void setMovement(){
 		//Force Movement
 		if (!isMoving) {
 			r.velocity = Vector3.zero;
+			return;
 		}
 
-		direction = direction * speed;
+		direction = direction.normalized * speed;
 		r.velocity = direction;
 	}
 

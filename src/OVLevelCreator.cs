@@ -85,6 +85,8 @@ public class OVLevelCreator : MonoBehaviour
         {
             if (inCreatorMode)
             {
+                //loadLevel and loadLevelWithFade read the level mapper unless in debug mode
+                initLevelMapper();
                 createLevelStructure();
             }
             else
@@ -393,7 +395,7 @@ public class OVLevelCreator : MonoBehaviour
         {
             g.transform.rotation = g.transform.rotation * Quaternion.Euler(0, 0, 0);
         }
-        else if (Physics.Raycast(g.transform.position, Vector3.forward, 0.5f, layerMask))
+        else if (Physics.Raycast(g.transform.position, Vector3.right, 0.5f, layerMask))
         {
             g.transform.rotation = g.transform.rotation * Quaternion.Euler(-180, 0, 0);
         }
@@ -669,6 +671,7 @@ public class OVLevelCreator : MonoBehaviour
 
         FileStream saveData = new FileStream(filename, FileMode.Open);
         BinaryFormatter binaryFormatter = new BinaryFormatter();
+        binaryFormatter.Binder = new OVSaveObjectBinder();
 
         
         try
@@ -733,6 +736,7 @@ public class OVLevelCreator : MonoBehaviour
         List<OVSaveObject> s = new List<OVSaveObject>();
         FileStream saveData = new FileStream(fullPath, FileMode.Open);
         BinaryFormatter binaryFormatter = new BinaryFormatter();
+        binaryFormatter.Binder = new OVSaveObjectBinder();
 
         try
         {
@@ -816,6 +820,8 @@ public class OVLevelCreator : MonoBehaviour
     public void clearLevel()
     {
         player.transform.parent = null;
+        //the destroy waits for the end of the frame, so the old tiles must not be found until then
+        if (area != null) area.SetActive(false);
         Object.Destroy(area);
     }
 

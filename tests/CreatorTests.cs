@@ -99,6 +99,26 @@ public class CreatorTests
     }
 
     [Fact]
+    public void CubeTestPlayWithoutDebugModeReturnsToEditingAndComesBackAfterADeath()
+    {
+        Harness.Start("MC_LevelCreator", Harness.ScratchAssets());
+        OVLevelCreator levelCreator = Harness.Find<OVLevelCreator>("LevelCreator");
+        levelCreator.debugMode = false;
+        List<string> log = new List<string>();
+        UnityEngine.Debug.Output = log.Add;
+        Harness.Do(Build.Tiles(0, "3,2", "4,2", 5, "3,3", 3, "4,3"));
+        Harness.Do("press LevelCreator testLevel", "wait 0.1", "press LevelCreator testLevel", "wait 0.1");
+        Assert.True(levelCreator.inCreatorMode);
+        Assert.True(GameObject.Find("Background"));
+
+        Harness.Do("press LevelCreator testLevel", "wait 0.1", "key RightArrow", "wait 0.5");
+        Assert.True(Harness.Find<OVPlayerController>("Player").isDead);
+        Harness.Do("wait 3");
+        Assert.Equal(new Vector3(3, 3, 0), GameObject.Find("Player").transform.position);
+        Assert.DoesNotContain(log, l => l.StartsWith("Error"));
+    }
+
+    [Fact]
     public void ScriptErrorIsPrintedAndTheNextCommandRuns()
     {
         Harness.Start("MR_LevelCreator", Harness.ScratchAssets());

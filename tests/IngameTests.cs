@@ -39,9 +39,9 @@ public class IngameTests
     public void RestartWithFadeBringsTheLevelBack(string prefix, string move, float x, float y)
     {
         Level(prefix, "SimpleMind", 0);
-        Harness.Do(move, "wait 0.3", "press MenuController restartLevelWithFade", "wait 0.5");
+        Harness.Do(move, "wait 0.3");
         Assert.NotEqual(new Vector3(x, y, 0), Mover(prefix));
-        Harness.Do("wait 2.5");
+        Harness.Do("press MenuController restartLevelWithFade", "wait 3");
         Assert.Equal(new Vector3(x, y, 0), Mover(prefix));
         Assert.Single(GameObject.FindGameObjectsWithTag("SpecialItem"));
     }
@@ -152,6 +152,10 @@ public class IngameTests
         Harness.Do(Build.Tiles(0, "8,3", 13, "5,3"));
         Harness.Do("wait 0.1");
         OVBounceMove saw = GameObject.FindGameObjectsWithTag("MovingSaw")[0].GetComponent<OVBounceMove>();
+        saw.setMovement(false);
+        Harness.Do("wait 0.5");
+        Assert.Equal((Vector3.zero, new Vector3(5, 3, 0)), (saw.GetComponent<Rigidbody>().velocity, saw.transform.position));
+        saw.setMovement(true);
         saw.setMovement(true);
         Assert.Equal(new Vector3(2, 0, 0), saw.GetComponent<Rigidbody>().velocity);
         Harness.Do("wait 1.2");

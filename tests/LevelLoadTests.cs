@@ -64,4 +64,17 @@ public class LevelLoadTests
         OVActivatorButton button = Object.FindObjectsOfType<OVActivatorButton>().Single(b => b.activatorButtonType == OVActivatorButton.ActivatorButtonType.Activator);
         Assert.Equal(OVActivatorButton.ActivatorButtonType.Receiver, GameObject.Find(button.referenceName).GetComponent<OVActivatorButton>().activatorButtonType);
     }
+
+    [Fact]
+    public void WorkshopFileHoldingAnotherTypeIsRefused()
+    {
+        string path = Path.Combine(Harness.ScratchAssets(), "StreamingAssets", "Foreign");
+        using (FileStream file = File.Create(path))
+            new BinaryFormatter().Serialize(file, new List<string> { "not a tile" });
+        Harness.Start("MC_Workshop");
+        List<string> log = new List<string>();
+        UnityEngine.Debug.Output = log.Add;
+        Harness.Do("wait 0.1", "press MenuController startSteamworkshopLevel " + path);
+        Assert.Contains(log, l => l.StartsWith("Error: A level file can not hold the type System.Collections.Generic.List`1[[System.String"));
+    }
 }

@@ -33,13 +33,25 @@ public class ReflectionTests
     {
         CreatorLevel(0, "5,6", 5, "5,3");
         Harness.Do("click 5 3", "wait 0.5");
-        Assert.True(Ball().deathParticles[0].isPlaying);
-        Assert.Equal(OVBall.BallState.NotMoving, Ball().ballState);
+        OVBall dead = Ball();
+        Assert.True(dead.deathParticles[0].isPlaying);
+        Assert.Equal(OVBall.BallState.NotMoving, dead.ballState);
+        Harness.Do("wait 0.5");
+        Assert.False(dead.gameObject.activeSelf);
+        Assert.True(GameObject.Find("Player"));
 
         Harness.Do("wait 3");
         Assert.Equal(new Vector3(5, 3, 0), Ball().transform.position);
         Assert.False(Ball().deathParticles[0].isPlaying);
         Assert.Equal(0f, Harness.Find<UnityStandardAssets.ImageEffects.Grayscale>("Camera").rampOffset);
+    }
+
+    [Fact]
+    public void RestartLeavesOnlyTheNewLevelsBallInPlay()
+    {
+        Harness.Start("MR_GameScene", null, ("LoadLevelMainType", "SimpleMind"), ("LoadLevelID", 0));
+        Harness.Do("wait 0.2", "press MenuController restartLevel", "wait 0.1");
+        Assert.Equal(new[] { Ball() }, Harness.Find<OVBallPlayer>("Player").balls);
     }
 
     [Fact]
