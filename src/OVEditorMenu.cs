@@ -126,7 +126,6 @@ public class OVEditorMenu : MonoBehaviour {
         loadDropDown.ClearOptions();
         overrideDropDown.ClearOptions();
         List<Dropdown.OptionData> options = new List<Dropdown.OptionData>();
-        Dropdown.OptionData newData;
 
         string ROOTPATH = Application.dataPath + "/StreamingAssets/Workshops/";
         foreach (var dir in Directory.GetDirectories(ROOTPATH))
@@ -147,8 +146,7 @@ public class OVEditorMenu : MonoBehaviour {
                         // The folder prefix and separator are cut off, so
                         // ".../Workshops/DistributionMCfoo/foo" is listed as "foo". Save and load
                         // rebuild the path from this name, so only files named like that are listed.
-                        newData = new Dropdown.OptionData(file.Substring(dir.Length + 1));
-                        options.Add(newData);
+                        options.Add(new Dropdown.OptionData(file.Substring(dir.Length + 1)));
                     }
                 }
             }
@@ -170,18 +168,18 @@ public class OVEditorMenu : MonoBehaviour {
     //Used in distribution
     public void distrubution_saveNewLevel()
     {
-        string login = saveInput.text;
+        string levelName = saveInput.text;
 
         // The typed name is used as both the folder suffix and the file name:
         // Workshops/DistributionMC<name>/<name>.
-        string where = Application.dataPath + "/StreamingAssets/Workshops/DistributionMC" + login;
+        string where = Application.dataPath + "/StreamingAssets/Workshops/DistributionMC" + levelName;
 
         if (!Directory.Exists(where))
         {
             Directory.CreateDirectory(where);
         }
 
-        levelCreator.saveLevel("Workshops/DistributionMC" + login + "/" + login);
+        levelCreator.saveLevel("Workshops/DistributionMC" + levelName + "/" + levelName);
 
         // Refresh the dropdowns so the new level can be picked for loading and overriding straight
         // away.
@@ -199,24 +197,24 @@ public class OVEditorMenu : MonoBehaviour {
 
     public void distrubution_loadLevel()
     {
-        string login = "Workshops/DistributionMC" + loadDropDown.captionText.text + "/" + loadDropDown.captionText.text;
+        string levelPath = "Workshops/DistributionMC" + loadDropDown.captionText.text + "/" + loadDropDown.captionText.text;
         
         //Should load the level
-        levelCreator.loadLevel(login);
+        levelCreator.loadLevel(levelPath);
     }
 
     //State for submission test
     public void startLevelSubmissionTest()
     {
-        string login = submittionInput.text;
-        string path = Application.dataPath + "/StreamingAssets/Workshops/DistributionMC" + login;
+        string levelName = submittionInput.text;
+        string path = Application.dataPath + "/StreamingAssets/Workshops/DistributionMC" + levelName;
         if (!Directory.Exists(path))
         {
             Directory.CreateDirectory(path);
             Debug.LogError("DEVELOPER: OVEditorMenu: Creating Path: " + path);
         }
 
-        levelCreator.saveLevel("Workshops/DistributionMC" + login + "/" + login);
+        levelCreator.saveLevel("Workshops/DistributionMC" + levelName + "/" + levelName);
         Debug.LogError("DEVELOPER: OVEditorMenu: Save level for submitting content here: " + path);
 
         // The save and the folder creation happen first, so the content path handed to Steam
@@ -255,10 +253,10 @@ public class OVEditorMenu : MonoBehaviour {
     {
         SteamWorkshopMain.Instance.IsDebugLogEnabled = true;
 
-        string login = submittionInput.text;
+        string levelName = submittionInput.text;
         // Same path formula as startLevelSubmissionTest. If submittionInput changes between the
         // two calls, a different folder is submitted.
-        string path = Application.dataPath + "/StreamingAssets/Workshops/DistributionMC" + login;
+        string path = Application.dataPath + "/StreamingAssets/Workshops/DistributionMC" + levelName;
         Debug.LogError("DEVELOPER: OVEditorMenu: Trying to submit content from: " + path);
 
         WorkshopItemUpdate UIItemData = new WorkshopItemUpdate();
