@@ -1672,12 +1672,9 @@ public class OVLanguageChanger : MonoBehaviour {
 			// Fields without an access modifier are private instance fields, hence NonPublic |
 			// Instance. A row made public or static would not be found here.
 			FieldInfo fieldInfo = type.GetField (key, BindingFlags.NonPublic | BindingFlags.Instance); 
-			var thing = fieldInfo.GetValue (this);	//recibe un array de strings (object)
 			// as yields null for a field that is not a string[]. Such a null row throws later,
 			// when matching reads s[0].
-			string[] things = thing as string[];
-
-			wordList.Add (things);
+			wordList.Add (fieldInfo.GetValue (this) as string[]);
 		}
 	}
 
